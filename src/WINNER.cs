@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class WINNER : MonoBehaviour
+{
+    /// <summary>
+    /// 0 until a player dies, then 1 or 2 for the surviving player.
+    /// </summary>
+    public int win;
+    private Score lol;
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+}
