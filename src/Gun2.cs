@@ -22,7 +22,7 @@ public class Gun2 : MonoBehaviour
     void Update()
     {   
         // Player two fires with the Enter key; holding it repeats at the firerate limit.
-        if(Input.GetKey("enter"))
+        if(Input.GetKey("return"))
         {
             Fire();
         }

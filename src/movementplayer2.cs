@@ -21,9 +21,9 @@ public class movementplayer2 : MonoBehaviour
     // Update is called once per frame
     void Update()
     {      
-            // Checks exactly zero; isdead keeps gameOver and the winner set from running twice
+            // Checks zero or below; isdead keeps gameOver and the winner set from running twice
             // before Destroy takes effect.
-            if(scr.l2 == 0 && !isdead)
+            if(scr.l2 <= 0 && !isdead)
             {  
                 isdead  = true;
                 gameManager.gameOver();

@@ -27,8 +27,8 @@ public class movements : MonoBehaviour
     void Update()
     {   
             
-            // Checks exactly zero; isdead stops a second gameOver call before Destroy finishes.
-            if(scr.l1 == 0 && !isdead)
+            // Checks zero or below; isdead stops a second gameOver call before Destroy finishes.
+            if(scr.l1 <= 0 && !isdead)
             {   
                
                 isdead = true;

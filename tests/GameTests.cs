@@ -52,7 +52,7 @@ public class GameTests
 
     [Theory]
     [InlineData("Player1", "Rotation1", "tab", 0)]
-    [InlineData("Player2", "Rotation2", "enter", 180)]
+    [InlineData("Player2", "Rotation2", "return", 180)]
     public void PlayerFiresAlongItsFacing(string player, string rotation, string key, float facing)
     {
         Play("10 " + rotation + "=1", key);
@@ -76,13 +76,14 @@ public class GameTests
     }
 
     [Theory]
-    [InlineData("tab", "Player2", "1")]
-    [InlineData("enter", "Player1", "2")]
-    public void LosingTheLastLifeEndsTheGame(string key, string loser, string winner)
+    [InlineData("tab", "Player2", "1", "Horizantal2")]
+    [InlineData("return", "Player1", "2", "Horizontal")]
+    public void LosingTheLastLifeEndsTheGame(string key, string loser, string winner, string axis)
     {
         var log = new StringWriter();
         Console.SetOut(log);
-        var screen = Play(key, "20", key, "20", key, "20");
+        GameObject.Find("Player1").GetComponent<Gun>().firerate = GameObject.Find("Player2").GetComponent<Gun2>().firerate = 0;
+        var screen = Play(key, "13", "10 " + axis + "=1 " + key, "20 " + axis + "=-1 " + key);
         Assert.Null(GameObject.Find(loser));
         Assert.EndsWith("Winner is player " + winner, screen);
         Assert.Equal(loser == "Player2" ? "1" + Environment.NewLine : "", log.ToString());
@@ -125,6 +126,6 @@ public class GameTests
     [Fact]
     public void BulletsPassEachOther()
     {
-        Assert.EndsWith("Lives of 1:2 | Lives of 2:2", Play("tab enter", "20"));
+        Assert.EndsWith("Lives of 1:2 | Lives of 2:2", Play("tab return", "20"));
     }
 }
