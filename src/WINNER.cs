@@ -6,7 +6,7 @@ public class WINNER : MonoBehaviour
     /// 0 until a player dies, then 1 or 2 for the surviving player.
     /// </summary>
     public int win;
-    private Score lol;
+    private Score score;
     void Start()
     {
         
